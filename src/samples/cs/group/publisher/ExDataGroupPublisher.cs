@@ -57,7 +57,7 @@ namespace GarnoNia.Nirvana.Samples
 
 		private static void Main(string[] args)
 		{
-			ExDataGroupPublisher pub = new ExDataGroupPublisher(args);
+			new ExDataGroupPublisher(args);
 		}
 	}
 }
