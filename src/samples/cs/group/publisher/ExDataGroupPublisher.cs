@@ -10,7 +10,7 @@ namespace GarnoNia.Nirvana.Samples
 	/// </summary>
 	class ExDataGroupPublisher
 	{
-		private string rName;
+		private string realmName;
 		private string groupName;
 
 		public ExDataGroupPublisher(string[] args)
@@ -20,7 +20,7 @@ namespace GarnoNia.Nirvana.Samples
 				Console.WriteLine("realm name and group name required");
 				System.Environment.Exit(2);
 			}
-			rName = args[0]; // name of the realm that has been set up
+			realmName = args[0]; // name of the realm that has been set up
 
             
             groupName = args[1];
@@ -29,7 +29,7 @@ namespace GarnoNia.Nirvana.Samples
 		
 		private void start()
 		{
-			Session session = new Session(rName);
+			Session session = new Session(realmName);
 			session.DataGroups.EnableAdmin = true;
 			session.Initialize();
 			Console.WriteLine("Initialized...");
